@@ -27,10 +27,9 @@ namespace MStool
     {
 
         byte[] data = File.ReadAllBytes(file);
-        // The first two bytes are decoded with the machine's ANSI code page, so both signature
-        // comparisons depend on Encoding.Default. "PK" marks a ZIP package, the container of
-        // OpenXML files.
-        string detectHex = Encoding.Default.GetString(data.Take(2).ToArray());
+        // The first two bytes are decoded with Windows-1252, where D0 CF reads "ÐÏ" on any
+        // machine. "PK" marks a ZIP package, the container of OpenXML files.
+        string detectHex = Encoding.GetEncoding(1252).GetString(data.Take(2).ToArray());
 
         if (detectHex == "PK")
         {
@@ -52,7 +51,7 @@ namespace MStool
                 // Names here are UTF-16, so when decoded byte by byte each letter is followed by a
                 // NUL. Turning NULs into spaces makes the spaced text match. Files under 2000
                 // bytes skip this scan.
-                var enc = Encoding.Default.GetString(data.Take(2000).ToArray());
+                var enc = Encoding.GetEncoding(1252).GetString(data.Take(2000).ToArray());
                 enc = enc.Replace("\0", " ");
                 if (enc.Contains("E n c r y p t e d P a c k a g e"))
                     return true;
@@ -128,6 +127,12 @@ namespace MStool
                     {
 
                         resultado = comprueba.ExcelDocument(docCrudo);
+                    }
+
+                    else if (extension.Contains(".ppt") || extension.Contains(".pot") || extension.Contains(".pps") || extension.Contains(".pptx") || extension.Contains(".pptm") || extension.Contains(".potx") || extension.Contains(".potm") || extension.Contains(".ppsx") || extension.Contains(".ppsm"))
+                    {
+
+                        resultado = comprueba.PowerPointDocument(docCrudo);
                     }
 
                    

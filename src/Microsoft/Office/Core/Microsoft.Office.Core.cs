@@ -53,4 +53,9 @@ namespace Microsoft.Office.Core
         msoTriStateMixed = -2,
         msoTriStateToggle = -3
     }
+
+    [ComImport, Guid("000C0300-0000-0000-C000-000000000046"), TypeIdentifier, CompilerGenerated]
+    public interface _IMsoDispObj
+    {
+    }
 }

@@ -39,6 +39,11 @@ namespace Microsoft.Office.Interop.Excel
         xlRDITaskpaneWebExtensions = 0x16
     }
 
+    [ComImport, CoClass(typeof(ApplicationClass)), Guid("000208D5-0000-0000-C000-000000000046"), TypeIdentifier, CompilerGenerated]
+    public interface Application : _Application
+    {
+    }
+
     [ComImport, Guid("000208D5-0000-0000-C000-000000000046"), DefaultMember("_Default"), TypeIdentifier, CompilerGenerated]
     public interface _Application
     {
@@ -76,6 +81,11 @@ namespace Microsoft.Office.Interop.Excel
         [DispId(0x9d9)]
         Microsoft.Office.Core.DocumentInspectors DocumentInspectors { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x9d9)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
+    }
+
+    [ComImport, Guid("000208DA-0000-0000-C000-000000000046"), TypeIdentifier, CompilerGenerated]
+    public interface Workbook : _Workbook
+    {
     }
 
     [ComImport, Guid("000208DB-0000-0000-C000-000000000046"), TypeIdentifier, CompilerGenerated, DefaultMember("_Default")]

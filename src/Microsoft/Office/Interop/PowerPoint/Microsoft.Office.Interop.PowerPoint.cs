@@ -46,6 +46,35 @@ namespace Microsoft.Office.Interop.PowerPoint
         Presentation Open([In, MarshalAs(UnmanagedType.BStr)] string FileName, [In] MsoTriState ReadOnly = MsoTriState.msoFalse, [In] MsoTriState Untitled = MsoTriState.msoFalse, [In] MsoTriState WithWindow = MsoTriState.msoTrue);
     }
 
+    [ComImport, Guid("91493450-5A91-11CF-8700-00AA0060263B"), TypeIdentifier, CompilerGenerated]
+    public interface Collection
+    {
+    }
+
+    [ComImport, Guid("9149349D-5A91-11CF-8700-00AA0060263B"), TypeIdentifier, CompilerGenerated]
+    public interface _Presentation
+    {
+        [DispId(0x7f3), MethodImpl(MethodImplOptions.InternalCall)]
+        void Save();
+        [DispId(0x7f7), MethodImpl(MethodImplOptions.InternalCall)]
+        void Close();
+        [DispId(0x82e), MethodImpl(MethodImplOptions.InternalCall)]
+        void RemoveDocumentInformation([In] PpRemoveDocInfoType Type);
+
+        [DispId(0x835)]
+        DocumentInspectors DocumentInspectors { [MethodImpl(MethodImplOptions.InternalCall), DispId(0x835)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    [ComImport, Guid("9149349D-5A91-11CF-8700-00AA0060263B"), TypeIdentifier, CompilerGenerated]
+    public interface Presentation : _Presentation
+    {
+    }
+
+    [ComImport, CoClass(typeof(ApplicationClass)), Guid("91493442-5A91-11CF-8700-00AA0060263B"), TypeIdentifier, CompilerGenerated]
+    public interface Application : _Application
+    {
+    }
+
     /// <summary>
     /// Declares only the members the tool calls. DispIds must match PowerPoint's type library.
     /// </summary>
