@@ -103,9 +103,9 @@ namespace MStool
                 {
                     if (doc != null)
                     {
-                        // No save option is passed. On success Save has already written the
-                        // changes.
-                        doc.Close();
+                        // SaveChanges false: on success Save has already written the changes,
+                        // and after a failure Word closes without a save prompt.
+                        doc.Close(false);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
                     }
 
@@ -187,7 +187,7 @@ namespace MStool
                 {
                     if (doc != null)
                     {
-                        doc.Close();
+                        doc.Close(false);
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
                     }
 
